@@ -59,6 +59,7 @@ namespace SilverlightControls
 
         private void Application_Startup(object sender, StartupEventArgs e) {
             Log.Info("App.Application_Startup");
+            _config.Load(e.InitParams);
             this.RootVisual = new MainPage();
         }
 
