@@ -26,8 +26,8 @@ namespace System.Windows.Interop
             ButtonBase button = element as ButtonBase;
             if (button == null)
             {
-                Mouse(name, "down", 0, 0);
-                Mouse(name, "up", 0, 0);
+                Deliver(delegate { element.RaiseMouse("down", new Point(0, 0)); });
+                Deliver(delegate { element.RaiseMouse("up", new Point(0, 0)); });
             }
             else if (button.IsEnabled)
                 Deliver(delegate { button.RaiseClick(); });
