@@ -90,9 +90,9 @@ namespace SilverlightControls
             // second unhandled exception.
             try {
                 String msg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
-                // Double quotes become single quotes and CRLF becomes a literal \n, so the message
-                // stays inside the double-quoted JavaScript string built below.
-                msg = msg.Replace('"', '\'').Replace("\r\n", @"\n");
+                // Backslashes are doubled, double quotes become single quotes and CRLF or LF becomes
+                // a literal \n, so the message stays inside the double-quoted JavaScript string built below.
+                msg = msg.Replace(@"\", @"\\").Replace('"', '\'').Replace("\r\n", @"\n").Replace("\n", @"\n");
                 HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight Application " + msg + "\");");
             }
             catch (Exception) {

@@ -136,7 +136,7 @@ namespace SilverlightControls.Tests
         public void UnhandledErrorIsLoggedAndReportedToThePage()
         {
             Start();
-            ((ButtonUserControl)PluginHost.Find("btnMenu")).OnClick += delegate { throw new InvalidOperationException("boom"); };
+            ((ButtonUserControl)PluginHost.Find("btnMenu")).OnClick += delegate { throw new InvalidOperationException("boom C:\\dir\nnext"); };
             TextWriter error = Console.Error;
             StringWriter page = new StringWriter();
             Console.SetError(page);
@@ -149,7 +149,8 @@ namespace SilverlightControls.Tests
                 Console.SetError(error);
             }
             Assert.Contains("boom", Log.text.ToString());
-            Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application boom", page.ToString());
+            Assert.StartsWith(@"throw new Error(""Unhandled Error in Silverlight Application boom C:\\dir\nnext", page.ToString());
+            Assert.DoesNotContain("\n", page.ToString().TrimEnd());
 
             PluginHost.Click("hlAbout");
             Assert.Contains("AboutWindow", PluginHost.Screen());
