@@ -81,12 +81,10 @@ namespace SilverlightControls
             {
                 // 获取当前X/Y坐标
                 double mouseY = e.GetPosition(null).Y - mouseVerticalPosition;
-                double mouseX = e.GetPosition(null).X - mouseHorizontalPosition;
 
                 // 计算按钮X/Y坐标
-                double buttonX = ((double?)element.GetValue(Canvas.LeftProperty)).Value;
                 // Only Top changes; Left stays where Loaded centred it.
-                double buttonY = mouseY + ((double?)element.GetValue(Canvas.TopProperty)).Value;
+                double buttonY = mouseY + (double)element.GetValue(Canvas.TopProperty);
                 double minY = 0;
                 // Track length. For example, a background 100 high with a 10-high slider lets Top
                 // range from 0 to 90.
@@ -131,7 +129,7 @@ namespace SilverlightControls
         // 音量值
         public double Position {
             get {
-                double cur = ((double?)imgSlider.GetValue(Canvas.TopProperty)).Value;
+                double cur = (double)imgSlider.GetValue(Canvas.TopProperty);
                 // Top 0 is full volume. For example, Top 27 on a 90 track gives 27/90 = 0.3, which
                 // returns 0.7. With a zero track the division gives NaN or infinity.
                 double fPos = cur / (bgSize.Height - sliderSize.Height);
