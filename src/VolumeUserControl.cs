@@ -55,7 +55,7 @@ namespace SilverlightControls
         {
         }
 
-        #region Silder Events
+        #region Slider Events
 
         private void imgSlider_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
